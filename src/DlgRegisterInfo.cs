@@ -12,7 +12,7 @@ namespace com.telnoto.edoc.ssoproxy
 		private TextBox txtUser=new TextBox();
 		private TextBox txtPwd=new TextBox();
 		private Label lblMessage=new Label();
-		private Occasion occasionState=Occasion.Login;
+		private Occasion occasionState;
 
 		#region " 构造函数 "
 		public DlgRegisterInfo()
