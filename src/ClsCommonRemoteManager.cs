@@ -28,6 +28,7 @@ namespace com.telnoto.edoc.ssoproxy
             dlgregister.OccasionState = OccasionState;
             dlgregister.ShowDialog();
             ClsUserInfoVO user = dlgregister.UserInfo;
+            dlgregister.Dispose();
             return user;		
         }
 
@@ -47,6 +48,7 @@ namespace com.telnoto.edoc.ssoproxy
 			string strNewPwd=dlgModiPwd.NewPassword;
 			string strNewUserName=dlgModiPwd.UserName;
 			object[] retMOdiPwd=new object[]{iModiPwdReturn,strOldPwd,strNewPwd,strNewUserName};
+			dlgModiPwd.Dispose();
 			return retMOdiPwd;		
 		}
 

@@ -10,6 +10,7 @@ using Xunit;
 public class SecurityTests
 {
 	static string message;
+	static Form shown;
 
 	static SecurityTests()
 	{
@@ -26,7 +27,7 @@ public class SecurityTests
 		{
 			timer.Tick += (s, e) =>
 			{
-				Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
+				Form dlg = shown = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible);
 				if (dlg == null) return;
 				if (next < steps.Length) steps[next++](dlg); else ((Button)dlg.CancelButton).PerformClick();
 			};
@@ -89,6 +90,7 @@ public class SecurityTests
 	{
 		ClsUserInfoVO user = Drive(() => ClsCommonRemoteManager.RegisterUser("EDOC", "C001"), Fill("txtUser", "bob", "txtPwd", "b123"));
 		Assert.Equal(new[] { "bob", "b123", "EDOC", "C001" }, new[] { user.LogUser, user.LogPwd, user.ServiceID, user.CustomerNo });
+		Assert.True(shown.IsDisposed);
 	}
 
 	[Fact]
@@ -103,6 +105,7 @@ public class SecurityTests
 	{
 		object[] ret = Drive(() => ClsCommonRemoteManager.ModifyPassword("carol", "EDOC", "C001"), Fill("txtOldPwd", "c123", "txtNewPwd", "c999"));
 		Assert.Equal(new object[] { 0, "c123", "c999", "carol" }, ret);
+		Assert.True(shown.IsDisposed);
 		Assert.Equal(0, ClsCommonRemoteManager.LogIn("carol", "c999", "EDOC", "C001")[0]);
 	}
 
