@@ -22,13 +22,13 @@ namespace com.telnoto.edoc.ssoproxy
         /// </summary>
         public static ClsUserInfoVO RegisterUser(string strSU, string strCustomerNO, Occasion OccasionState)
         {
-            DlgRegisterInfo dlgregister = new DlgRegisterInfo();
-            dlgregister.SU = strSU;
-            dlgregister.CustomerNo = strCustomerNO;
-            dlgregister.OccasionState = OccasionState;
-            dlgregister.ShowDialog();
-            ClsUserInfoVO user = dlgregister.UserInfo;
-            dlgregister.Dispose();
+            DlgRegisterInfo dlgRegister = new DlgRegisterInfo();
+            dlgRegister.SU = strSU;
+            dlgRegister.CustomerNo = strCustomerNO;
+            dlgRegister.OccasionState = OccasionState;
+            dlgRegister.ShowDialog();
+            ClsUserInfoVO user = dlgRegister.UserInfo;
+            dlgRegister.Dispose();
             return user;		
         }
 
@@ -47,9 +47,9 @@ namespace com.telnoto.edoc.ssoproxy
 			string strOldPwd=dlgModiPwd.OldPassword;
 			string strNewPwd=dlgModiPwd.NewPassword;
 			string strNewUserName=dlgModiPwd.UserName;
-			object[] retMOdiPwd=new object[]{iModiPwdReturn,strOldPwd,strNewPwd,strNewUserName};
+			object[] retModiPwd=new object[]{iModiPwdReturn,strOldPwd,strNewPwd,strNewUserName};
 			dlgModiPwd.Dispose();
-			return retMOdiPwd;		
+			return retModiPwd;		
 		}
 
         #endregion
